@@ -12,6 +12,7 @@ namespace UndesiredZoomAndScroll
         public MainPage()
         {
             InitializeComponent();
+            MyChart.DefaultView.ChartArea.ItemClick += ChartArea_ItemClick;
             Rebind();
         }
 
@@ -33,7 +34,6 @@ namespace UndesiredZoomAndScroll
             MyChart.DefaultView.ChartArea.AxisY.MaxValue = report.YAxisMax;
             MyChart.DefaultView.ChartArea.AxisY.Step = report.YAxisStep;
             MyChart.DefaultView.ChartArea.EnableAnimations = false;
-            MyChart.DefaultView.ChartArea.ItemClick += ChartArea_ItemClick;
 
             MyChart.DefaultView.ChartArea.ZoomScrollSettingsX.ScrollMode = ScrollMode.ScrollAndZoom;
 

@@ -42,12 +42,18 @@ public class AppTests
     }
 
     [Fact]
-    public void ClickOnABarReplacesTheSeries()
+    public void EachClickOnABarReplacesTheSeriesOnce()
     {
         var chart = Start().Chart;
-        var before = Data(chart);
-        Assert.True(chart.ClickBar(30));
-        Assert.NotSame(before, Data(chart));
-        Assert.Equal(100, Data(chart).Count);
+        var added = 0;
+        chart.SeriesMappings.CollectionChanged += (sender, e) => added += e.NewItems?.Count ?? 0;
+        for (var click = 1; click <= 2; click++)
+        {
+            var before = Data(chart);
+            Assert.True(chart.ClickBar(30));
+            Assert.NotSame(before, Data(chart));
+            Assert.Equal(100, Data(chart).Count);
+            Assert.Equal(click, added);
+        }
     }
 }
