@@ -56,4 +56,25 @@ public class AppTests
             Assert.Equal(click, added);
         }
     }
+
+    [Fact]
+    public void UnhandledErrorReachesThePageAsOneLineOfScript()
+    {
+        Start();
+        var page = new StringWriter();
+        var error = Console.Error;
+        Console.SetError(page);
+        try
+        {
+            Deployment.Current.Dispatcher.BeginInvoke(() => throw new InvalidOperationException("a \"b\" c\\d\ne"));
+            Deployment.Current.Dispatcher.Run();
+        }
+        finally
+        {
+            Console.SetError(error);
+        }
+        var script = Assert.Single(page.ToString().Split(Environment.NewLine, StringSplitOptions.RemoveEmptyEntries));
+        Assert.StartsWith(@"throw new Error(""Unhandled Error in Silverlight Application a 'b' c\\d\ne   at ", script);
+        Assert.EndsWith("\");", script);
+    }
 }
