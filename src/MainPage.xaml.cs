@@ -24,7 +24,7 @@ namespace UndesiredZoomAndScroll
             // A new report is made on every rebind; because Data is cached per instance, this is
             // what yields fresh random values each time.
             var report = new MyReport();
-          MyChart.DefaultView.ChartArea.NoDataString = report.NoDateLabel;
+            MyChart.DefaultView.ChartArea.NoDataString = report.NoDataLabel;
             MyChart.DefaultView.ChartArea.AxisX.Title = report.XAxisTitle;
             MyChart.DefaultView.ChartArea.AxisY.Title = report.YAxisTitle;
             // With auto range off, the fixed MinValue, MaxValue and Step below are used; 0 to 110
@@ -92,7 +92,7 @@ namespace UndesiredZoomAndScroll
 
         public List<ChartData> _data = null;
         Random r = new Random();
-        public String NoDateLabel
+        public String NoDataLabel
         {
             get
             {
