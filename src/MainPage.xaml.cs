@@ -204,8 +204,7 @@ namespace UndesiredZoomAndScroll
                     {
                         // Random.Next excludes the upper bound, so values run from 1 to 99, inside
                         // the fixed Y range.
-                        ChartData dataInstance = new ChartData("Text: " + i, r.Next(1, 100));
-                        dataList.Add(dataInstance);
+                        dataList.Add(new ChartData("Text: " + i, r.Next(1, 100)));
                     }
                     _data = dataList;
                 }
